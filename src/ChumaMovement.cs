@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ChumaMovement : MonoBehaviour
+{
+    public bool CanMove = true;
+    public bool CanAttack = true;
+}

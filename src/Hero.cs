@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Hero : MonoBehaviour
+{
+    public GameObject[] meleeWeaponTypes;
+    public int currentMeleeWeaponType;
+}

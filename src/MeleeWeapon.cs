@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MeleeWeapon : MonoBehaviour
+{
+    public int type;
+}

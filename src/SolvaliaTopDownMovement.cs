@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SolvaliaTopDownMovement : MonoBehaviour
+{
+    public bool CanMove = true;
+}

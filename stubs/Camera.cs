@@ -1,0 +1,7 @@
+// Plain stand-in for Unity's engine: UnityEngine.Camera.
+namespace UnityEngine
+{
+    public class Camera : Component
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Plain stand-in for Unity's engine: UnityEngine.Component.
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        public GameObject gameObject { get; internal set; }
+        public Transform transform => gameObject.transform;
+        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public override string name { get => gameObject.name; set => gameObject.name = value; }
+
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
+
+        public bool CompareTag(string tag) => gameObject.CompareTag(tag);
+    }
+}

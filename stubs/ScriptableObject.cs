@@ -1,0 +1,7 @@
+// Plain stand-in for Unity's engine: UnityEngine.ScriptableObject.
+namespace UnityEngine
+{
+    public class ScriptableObject : Object
+    {
+    }
+}

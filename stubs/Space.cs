@@ -1,0 +1,8 @@
+// Plain stand-in for Unity's engine: the space the game moves in.
+namespace UnityEngine
+{
+    public enum Space
+    {
+        World
+    }
+}

@@ -1,0 +1,7 @@
+// Plain stand-in for Unity's engine: UnityEngine.Sprite, named after its file.
+namespace UnityEngine
+{
+    public class Sprite : Object
+    {
+    }
+}
