@@ -108,5 +108,6 @@ public class SaveJobTests : EngineTest
         icon = Add<Image>("WeaponButton");
         icon.gameObject.AddComponent<WeaponGUI>();
         Assert.Equal("AxeGUI", icon.sprite.name);
+        Assert.Equal(0.7f, icon.color.a);
     }
 }

@@ -36,9 +36,8 @@ public class StartJobTests : EngineTest
         Assert.Equal("dialoguesprite", loader.myLoadedAssetBundleImage.name);
         Assert.Equal("bgm", loader.myLoadedAssetBundleMusic.name);
 
-        AssetBundles copy = Add<AssetBundles>("Loader");
+        Assert.True(Add<AssetBundles>("Loader") == null);
         SceneManager.LoadScene("Title Screen");
-        Assert.True(copy == null);
         Assert.False(loader == null);
     }
 
