@@ -22,11 +22,13 @@ public class AddCoin : MonoBehaviour
     void OnTriggerEnter2D(Collider2D theCollider)
     {
 
-        // Each player entry adds one gem and refreshes the shared counter text.
+        // A player entry collects the gem: it adds one to the shared count, refreshes the counter
+        // text and removes the gem, so walking back in counts nothing.
         if (theCollider.CompareTag("Player"))
         { 
             GameObject.Find("GameManager").GetComponent<GemManagement>().Count++;
             CountUI.GetComponent<Text>().text =GameObject.Find("GameManager").GetComponent<GemManagement>().Count.ToString();
+            Destroy(gameObject);
            
         }
         

@@ -4,10 +4,13 @@ using UnityEngine.EventSystems;
 public class FixedJoystick : Joystick
 {
     Vector2 joystickPosition = Vector2.zero;
-    Camera cam = new Camera();
+    Camera cam;
 
     void Start()
     {
+        // An overlay canvas is drawn in screen pixels with no camera; any other is drawn through its own camera.
+        Canvas canvas = GetComponentInParent<Canvas>();
+        cam = canvas.renderMode == RenderMode.ScreenSpaceOverlay ? null : canvas.worldCamera;
         joystickPosition = RectTransformUtility.WorldToScreenPoint(cam, background.position);
     }
 

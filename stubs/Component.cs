@@ -10,6 +10,8 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
+        public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
+
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
     }
 }

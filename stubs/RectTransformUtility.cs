@@ -1,5 +1,5 @@
 // Plain stand-in for Unity's engine: UnityEngine.RectTransformUtility, for a screen-space canvas where
-// world units are pixels.
+// world units are pixels. It renders nothing, so a camera changes no point.
 namespace UnityEngine
 {
     public static class RectTransformUtility

@@ -8,6 +8,7 @@ public class ControlJobTests : EngineTest
     static T Stick<T>() where T : Joystick, new()
     {
         T joystick = Add<T>("Joystick");
+        joystick.transform.SetParent(Add<Canvas>("Canvas").transform, false);
         joystick.background = Add<RectTransform>("Background");
         joystick.background.sizeDelta = new Vector2(200, 200);
         joystick.background.position = new Vector3(100, 100, 0);

@@ -19,9 +19,12 @@ public class StartJobTests : EngineTest
         Assert.Equal("0", counter.text);
 
         Collider2D player = Toucher("Player");
+        gems[1].SendMessage("OnTriggerEnter2D", Toucher("Enemy"));
         gems[0].SendMessage("OnTriggerEnter2D", player);
         gems[1].SendMessage("OnTriggerEnter2D", player);
-        gems[1].SendMessage("OnTriggerEnter2D", Toucher("Enemy"));
+        Assert.Equal("2", counter.text);
+        Assert.True(gems[0] == null);
+        gems[0].SendMessage("OnTriggerEnter2D", player);
         Assert.Equal("2", counter.text);
     }
 
