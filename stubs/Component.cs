@@ -10,7 +10,11 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
+        public T GetComponentInParent<T>()
+        {
+            T found = GetComponent<T>();
+            return found != null || transform.parent == null ? found : transform.parent.GetComponentInParent<T>();
+        }
 
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
     }
