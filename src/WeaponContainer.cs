@@ -18,7 +18,7 @@ public class WeaponContainer : MonoBehaviour
                 hero.meleeWeaponTypes[index].SetActive(type == index);
             }
             // The weapon was moved out first, so it survives.
-            Destroy(obj: gameObject);
+            Destroy(gameObject);
         }
     }
 }
