@@ -153,7 +153,7 @@ public class WeaponChoice : MonoBehaviour
     {
         // All three bools are cleared first so only the chosen one stays true. weaponName must
         // match an animator parameter.
-        for (int i=0; i<3; i++)
+        for (int i=0; i<weaponNames.Length; i++)
         {   
             Chuma.GetComponent<Animator>().SetBool(weaponNames[i], false);
         }
