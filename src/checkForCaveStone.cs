@@ -15,8 +15,8 @@ public class checkForCaveStone : MonoBehaviour
         if (isCaveOver)
         {
             //activate bullies
-            foreach (GameObject bb in npcByStanders) {
-                bb.SetActive(false);
+            foreach (GameObject byStander in npcByStanders) {
+                byStander.SetActive(false);
             }
             // Directions 0, -1, 1 go to the bullies in array order. More than three bullies would
             // run out of values and throw.
@@ -24,9 +24,9 @@ public class checkForCaveStone : MonoBehaviour
             values.Add(0);
             values.Add(-1);
             values.Add(1);
-            foreach ( GameObject bullies in npcBully) {
-                bullies.SetActive(true);
-                Animator anim = bullies.GetComponent<Animator>();
+            foreach ( GameObject bully in npcBully) {
+                bully.SetActive(true);
+                Animator anim = bully.GetComponent<Animator>();
                 anim.SetInteger("direction", values[0]);
                 values.RemoveAt(0);
             }
