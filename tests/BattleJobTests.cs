@@ -25,7 +25,7 @@ public class BattleJobTests : EngineTest
     static void Hit(WeaponHit weapon, Component target) => weapon.SendMessage("OnTriggerEnter2D", target.GetComponent<Collider2D>());
 
     [Fact]
-    public void J9_WeaponsDamageEnemiesByTheirWeight()
+    public void WeaponsDamageEnemiesByTheirWeight()
     {
         Enemy enemy = Foe("Enemy", null);
         enemy.health = 5;
@@ -58,7 +58,7 @@ public class BattleJobTests : EngineTest
     }
 
     [Fact]
-    public void J11_OldManWalksToThePlayerWhenHeMay()
+    public void OldManWalksToThePlayerWhenHeMay()
     {
         GameObject gameManager = new GameObject("GameManager");
         gameManager.SetActive(false);
@@ -79,7 +79,7 @@ public class BattleJobTests : EngineTest
     }
 
     [Fact]
-    public void J18_ScriptedBattleEndsInTheMarket()
+    public void ScriptedBattleEndsInTheMarket()
     {
         Add<persistentPlayerData>("PersistentData");
         GameObject gameManager = new GameObject("GameManager");

@@ -21,7 +21,7 @@ public class ControlJobTests : EngineTest
     static PointerEventData At(float x, float y) => new PointerEventData { position = new Vector2(x, y) };
 
     [Fact]
-    public void J7_FixedJoystickFollowsTheDrag()
+    public void FixedJoystickFollowsTheDrag()
     {
         FixedJoystick joystick = Stick<FixedJoystick>();
         joystick.OnPointerDown(At(150, 100));
@@ -36,7 +36,7 @@ public class ControlJobTests : EngineTest
     }
 
     [Fact]
-    public void J7_FloatingJoystickCentresOnThePress()
+    public void FloatingJoystickCentresOnThePress()
     {
         FloatingJoystick joystick = Stick<FloatingJoystick>();
         Assert.False(joystick.background.gameObject.activeSelf);
@@ -52,7 +52,7 @@ public class ControlJobTests : EngineTest
     }
 
     [Fact]
-    public void J8_PlayersMoveAndTurnAlongTheJoystick()
+    public void PlayersMoveAndTurnAlongTheJoystick()
     {
         FixedJoystick joystick = Stick<FixedJoystick>();
         Player2DExample player2D = Add<Player2DExample>("Player2D");
@@ -72,7 +72,7 @@ public class ControlJobTests : EngineTest
     }
 
     [Fact]
-    public void J17_PickedUpWeaponGoesIntoItsSlot()
+    public void PickedUpWeaponGoesIntoItsSlot()
     {
         Hero hero = Toucher("Player").gameObject.AddComponent<Hero>();
         hero.meleeWeaponTypes = new[] { new GameObject("Slot0"), TutorialScene.Hidden("Slot1") };
@@ -93,7 +93,7 @@ public class ControlJobTests : EngineTest
     }
 
     [Fact]
-    public void J2_MenuButtonOpensTheMenuAndStopsThePlayer()
+    public void MenuButtonOpensTheMenuAndStopsThePlayer()
     {
         SolvaliaTopDownMovement player = Toucher("Player").gameObject.AddComponent<SolvaliaTopDownMovement>();
         Button button = Add<Button>("MenuButton");

@@ -12,7 +12,7 @@ public class SaveJobTests : EngineTest
     }
 
     [Fact]
-    public void J19_GameStateIsKeptAcrossScenesAndSaved()
+    public void GameStateIsKeptAcrossScenesAndSaved()
     {
         Add<persistentPlayerData>("PersistentData");
         persistentPlayerData.setBooleanData("grab_bag", true);
@@ -41,7 +41,7 @@ public class SaveJobTests : EngineTest
     }
 
     [Fact]
-    public void J12_ButtonsShowOnceTheBagIsGrabbed()
+    public void ButtonsShowOnceTheBagIsGrabbed()
     {
         Add<persistentPlayerData>("PersistentData");
         ButtonTDCheck check = Add<ButtonTDCheck>("Check");
@@ -55,7 +55,7 @@ public class SaveJobTests : EngineTest
     }
 
     [Fact]
-    public void J15_TownChangesAfterTheCave()
+    public void TownChangesAfterTheCave()
     {
         Add<persistentPlayerData>("PersistentData");
         GameObject[] Npcs(int count, bool active)
@@ -93,7 +93,7 @@ public class SaveJobTests : EngineTest
     }
 
     [Fact]
-    public void J16_WeaponIconComesFromPersistentDataOrTheSave()
+    public void WeaponIconComesFromPersistentDataOrTheSave()
     {
         persistentPlayerData data = Add<persistentPlayerData>("PersistentData");
         data.playerInfo.Weapon = "Spear";

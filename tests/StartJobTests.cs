@@ -8,7 +8,7 @@ using Xunit;
 public class StartJobTests : EngineTest
 {
     [Fact]
-    public void J1_GemCounterCountsPlayerEntries()
+    public void GemCounterCountsPlayerEntries()
     {
         Add<GemManagement>("GameManager");
         Text counter = Add<Text>("Counter");
@@ -29,7 +29,7 @@ public class StartJobTests : EngineTest
     }
 
     [Fact]
-    public void J6_AssetBundlesLoadInTurnWithOneLoader()
+    public void AssetBundlesLoadInTurnWithOneLoader()
     {
         AssetBundles loader = Add<AssetBundles>("Loader");
         Play(0.5f);
@@ -45,7 +45,7 @@ public class StartJobTests : EngineTest
     }
 
     [Fact]
-    public void J6_MissingBundleLeavesItsFieldNull()
+    public void MissingBundleLeavesItsFieldNull()
     {
         string bgm = Path.Combine(Application.streamingAssetsPath, "AssetBundles", "bgm");
         File.Move(bgm, bgm + ".away");
@@ -63,7 +63,7 @@ public class StartJobTests : EngineTest
     }
 
     [Fact]
-    public void J10_TitleScreenActivatesAfterTheLoadReachesNinetyPercent()
+    public void TitleScreenActivatesAfterTheLoadReachesNinetyPercent()
     {
         Add<loadAsync>("Loader");
         Play(0.25f);
@@ -73,7 +73,7 @@ public class StartJobTests : EngineTest
     }
 
     [Fact]
-    public void J13_HazardLeavesOneHeart()
+    public void HazardLeavesOneHeart()
     {
         HeartGenerator hearts = Toucher("Player").gameObject.AddComponent<HeartGenerator>();
         hearts.Hearts = new GameObject("Hearts").transform;
@@ -92,7 +92,7 @@ public class StartJobTests : EngineTest
     }
 
     [Fact]
-    public void J14_IntroVideoMovesOnAfterNineSecondsOrOnMouse()
+    public void IntroVideoMovesOnAfterNineSecondsOrOnMouse()
     {
         Add<VideoEnd>("Video");
         Play(9);

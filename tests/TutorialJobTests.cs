@@ -8,7 +8,7 @@ public class TutorialJobTests : EngineTest
     static string Icon(TutorialScene scene) => scene.ActionButton.GetComponent<Image>().sprite.name;
 
     [Fact]
-    public void J3_NewspaperTutorialAddsTheBookAndUnlocksTheRack()
+    public void NewspaperTutorialAddsTheBookAndUnlocksTheRack()
     {
         TutorialScene scene = new TutorialScene();
         ChumaMovement chuma = scene.Chuma.GetComponent<ChumaMovement>();
@@ -36,7 +36,7 @@ public class TutorialJobTests : EngineTest
     }
 
     [Fact]
-    public void J3_LeavingTheUnreadBookRestoresTheSword()
+    public void LeavingTheUnreadBookRestoresTheSword()
     {
         TutorialScene scene = new TutorialScene();
         scene.Play(0.25f);
@@ -50,7 +50,7 @@ public class TutorialJobTests : EngineTest
     }
 
     [Fact]
-    public void J4_RackSwapsTheChosenWeapon()
+    public void RackSwapsTheChosenWeapon()
     {
         TutorialScene scene = new TutorialScene();
         ChumaMovement chuma = scene.Chuma.GetComponent<ChumaMovement>();
@@ -115,7 +115,7 @@ public class TutorialJobTests : EngineTest
     }
 
     [Fact]
-    public void J5_TutorialVisitShowsTheBookUntilItIsRead()
+    public void TutorialVisitShowsTheBookUntilItIsRead()
     {
         var (scene, manager, _) = Smithy("weapon_tutorial");
         Assert.True(manager.Exit.activeSelf && manager.DummyTarget.activeSelf);
@@ -132,7 +132,7 @@ public class TutorialJobTests : EngineTest
     }
 
     [Fact]
-    public void J5_EnchantingCutsceneSavesTheEnchantedWeapon()
+    public void EnchantingCutsceneSavesTheEnchantedWeapon()
     {
         var (scene, manager, chukwu) = Smithy("helped_old_man");
         Assert.True(manager.anvil.activeSelf && manager.Elewise.activeSelf && manager.ChuckWu.activeSelf && manager.D_CW_AF_1.activeSelf);
@@ -153,7 +153,7 @@ public class TutorialJobTests : EngineTest
     }
 
     [Fact]
-    public void J5_LaterVisitsKeepChukwuAtTheTable()
+    public void LaterVisitsKeepChukwuAtTheTable()
     {
         var (scene, manager, chukwu) = Smithy("helped_old_man", "enchanted_weapon");
         Assert.False(manager.D_CW_AF_1.activeSelf);
